@@ -55,7 +55,7 @@ public class WheelRotate : MonoBehaviour {
 		
 		WheelManager.SetWheelDelta(WheelNumber, delta);
 		
-		// Whatever SetWheelState returns is used as the z rotation.
-		transform.localRotation = Quaternion.Euler(0, 90, WheelManager.SetWheelState(WheelNumber, angle - Time.deltaTime * delta));
+		// The new angle, kept in [0, 360) by SetWheelAngle, is used as the z rotation.
+		transform.localRotation = Quaternion.Euler(0, 90, WheelManager.SetWheelAngle(WheelNumber, angle - Time.deltaTime * delta));
 	}
 }
