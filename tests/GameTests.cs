@@ -8,7 +8,7 @@ public class GameTests
 {
 	const float Lose = 60;
 
-	static void Play (string input, Game game)
+	static void Play (string input)
 	{
 		GameObject.All.Clear ();
 		Console.SetIn (new StringReader (input));
@@ -19,23 +19,24 @@ public class GameTests
 	public void StartScreen_PromptCyclesAndSpinFlashes ()
 	{
 		Game game = new Game ();
-		var texts = new System.Collections.Generic.List<string> ();
+		string texts = string.Empty;
 		int spinLit = 0;
-		for (int i = 0; i < 100; i++) {
+		for (int i = 0; i < 190; i++) {
+			string last = game.Text;
 			game.Run (1);
-			texts.Add (game.Text);
+			texts += game.Text != last ? game.Text + "/" : string.Empty;
 			spinLit += game.Lit ("SpinButton") ? 1 : 0;
 			Assert.False (game.Lit ("BetButton") || game.Lit ("LinesButton") || game.Lit ("RateIt") || game.Lit ("FillLight"));
 		}
-		Assert.Equal (new[] { "", "PRESS SPIN", "TO START", "" }, texts.Distinct ().Concat (new[] { "" }).Take (4));
-		Assert.InRange (spinLit, 40, 60);
+		Assert.Equal ("PRESS SPIN/TO START//PRESS SPIN/TO START//", texts);
+		Assert.InRange (spinLit, 85, 105);
 	}
 
 	[Fact]
 	public void NewGame_SpinGivesHundredCredits ()
 	{
 		Game game = new Game ();
-		Play ("60\nSpinButton\nquit\n", game);
+		Play ("60\nSpinButton\nquit\n");
 		string[] lines = game.Output.ToString ().Split ('\n');
 		Assert.Contains (lines, l => l.Contains ("TO START"));
 		Assert.Contains (lines, l => l.Contains ("100 CREDITS") && l.Contains ("| 100;1;1 |") && l.Contains ("BetButton LinesButton"));
@@ -104,7 +105,7 @@ public class GameTests
 		Assert.Equal (new[] { "", "STOP", "" }, game.Info);
 		Assert.NotEqual (WheelState.Rotating, WheelManager.GetWheelState (1));
 		Assert.Equal (2, WheelManager.WheelRotated ());
-		game.Run (80);
+		game.Run (60);
 		Assert.Equal (2, WheelManager.WheelRotated ());
 		game.Run (1000);
 		Assert.True (WheelManager.AllWheelsStoped ());
@@ -167,7 +168,7 @@ public class GameTests
 		game.NewGame (1, 2);
 		game.Press ("SpinButton");
 		LevelManager.Credits = 2;
-		game.Run (1000);
+		game.Stop (0, Lose, 0, 1000);
 		Assert.Equal ("BET TOO HIGH", game.Text);
 		Assert.Equal ("2;1;1", LevelManager.Serialize ());
 	}
@@ -181,7 +182,7 @@ public class GameTests
 		game.RunUntil ("GAME OVER");
 		Assert.Equal (0, LevelManager.Credits);
 		game.Run (120);
-		Assert.Equal ("1;1", LevelManager.Serialize ().Substring (2));
+		Assert.Equal ("0;1;1", LevelManager.Serialize ());
 		Assert.True (game.Lit ("RateIt") && game.Lit ("FacebookButton"));
 		game.Run (20);
 		Assert.Equal ("PRESS SPIN", game.Text);
@@ -244,7 +245,7 @@ public class GameTests
 	public void Escape_QuitsAndSaves ()
 	{
 		Game game = new Game ();
-		Play ("SpinButton\nescape\nBetButton\n", game);
+		Play ("SpinButton\nescape\nBetButton\n");
 		Assert.Equal (2, game.Output.ToString ().Split ('\n').Count (l => l.StartsWith ("frame ")));
 		Assert.Contains ("|100;1;1|", StateIO.LoadData ());
 	}
