@@ -69,7 +69,7 @@ public static class LCDDisplay
 		info [0] = info [1] = info [2] = string.Empty;
 	}
 	
-	private static void Start (LCDState drawing, int win, int fruit)
+	private static void BeginDrawing (LCDState drawing, int win, int fruit)
 	{
 		state = drawing;
 		toCount = win;
@@ -85,7 +85,7 @@ public static class LCDDisplay
 	/// </summary>
 	public static void StartDrawing (int win)
 	{
-		Start (LCDState.Drawing, win, UnityEngine.Random.Range (0, 12));
+		BeginDrawing (LCDState.Drawing, win, UnityEngine.Random.Range (0, 12));
 	}
 	
 	/// <summary>
@@ -93,23 +93,23 @@ public static class LCDDisplay
 	/// </summary>
 	public static void StartDrawingWon (int win, LCDDrawPlace place)
 	{
-		Start (LCDState.DrawingWon, win, UnityEngine.Random.Range (0, 12));
+		BeginDrawing (LCDState.DrawingWon, win, UnityEngine.Random.Range (0, 12));
 		info [(int)place] = win.ToString ();
 	}
 	
 	public static void StartDrawingSeven (int bet)
 	{
-		Start (LCDState.DrawingSeven, 20 * bet, (int)WheelItems.Siedem);
+		BeginDrawing (LCDState.DrawingSeven, 20 * bet, (int)WheelItems.Siedem);
 	}
 	
 	public static void StartDrawingBAR (int bet)
 	{
-		Start (LCDState.DrawingBAR, 50 * bet, (int)WheelItems.Bar);
+		BeginDrawing (LCDState.DrawingBAR, 50 * bet, (int)WheelItems.Bar);
 	}
 	
 	public static void StartDrawingJackpot (int bet)
 	{
-		Start (LCDState.DrawingJackpot, 100 * bet, (int)WheelItems.Bar);
+		BeginDrawing (LCDState.DrawingJackpot, 100 * bet, (int)WheelItems.Bar);
 		AudioManager.PlayBest ();
 	}
 	
