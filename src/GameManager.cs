@@ -818,24 +818,29 @@ public class GameManager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// An empty save leaves every value unchanged. Any parse or index error is swallowed, so a
-	/// damaged save can leave the fields partly overwritten.
+	/// An empty save leaves every value unchanged. A damaged save is dropped whole: on any parse or
+	/// index error the values from before the load are read back in.
 	/// </summary>
 	void deserialize ()
 	{
-		try {
-			string text = StateIO.LoadData ();
-			if (text.Length > 0) {
-				string[] arrayString = text.Split ('|');
-				
-				DeserializeString (arrayString [0]);
-				
-				LCDDisplay.Deserialize (arrayString [1]);
-				LevelManager.Deserialize (arrayString [2]);
-				LightsManager.Deserialize (arrayString [3]);
-				WheelManager.Deserialize (arrayString [4]);
+		string before = GetSerializeString () + "|" + LCDDisplay.Serialize () + "|" + LevelManager.Serialize ()
+			+ "|" + LightsManager.Serialize () + "|" + WheelManager.Serialize ();
+		for (int i = 0; i < 2; i++) {
+			try {
+				string text = i == 0 ? StateIO.LoadData () : before;
+				if (text.Length > 0) {
+					string[] arrayString = text.Split ('|');
+					
+					DeserializeString (arrayString [0]);
+					
+					LCDDisplay.Deserialize (arrayString [1]);
+					LevelManager.Deserialize (arrayString [2]);
+					LightsManager.Deserialize (arrayString [3]);
+					WheelManager.Deserialize (arrayString [4]);
+				}
+				return;
+			} catch {
 			}
-		} catch {
 		}
 	}
 

@@ -224,6 +224,12 @@ public class GameTests
 			game.Restart ();
 			Assert.Equal (level, LevelManager.Serialize ());
 		}
+
+		// A save short of its last section is dropped whole: a new start is a new game.
+		string save = StateIO.LoadData ();
+		StateIO.SaveData (save.Substring (0, save.LastIndexOf ('|')));
+		game.Restart ();
+		Assert.Equal ("0;1;1", LevelManager.Serialize ());
 	}
 
 	[Fact]
