@@ -18,7 +18,7 @@ public class GameManager : MonoBehaviour
 	
 	private GameState state = GameState.Initialize;
 	
-	private CountingState countingState = global::CountingState.NoCounting;
+	private CountingState countingState = CountingState.NoCounting;
 	private int rotatingTime = 100;
 	private int wait = 0;
 	private WheelItems draw = WheelItems.Pudlo;
@@ -465,7 +465,7 @@ public class GameManager : MonoBehaviour
 		
 		if (WheelManager.AllWheelsStoped ()) {
 			SetWaitTime (100);
-			CountingState = global::CountingState.Init;
+			CountingState = CountingState.Init;
 			State = GameState.Counting;
 		} else if (rotatingTime == 0) {
 			
@@ -534,7 +534,7 @@ public class GameManager : MonoBehaviour
 	private void OnInitCounting ()
 	{
 		LCDDisplay.ClearInfo ();
-		CountingState = global::CountingState.FirstLine;
+		CountingState = CountingState.FirstLine;
 	}
 	
 	private void OnNoCounting ()
@@ -569,11 +569,11 @@ public class GameManager : MonoBehaviour
 			if (wining == false) {
 				SetWaitTime (100);
 				wining = true;
-				if (CountingState == global::CountingState.FirstLine) LightsManager.SetLineOne (LightState.FastFlashing);
-				if (CountingState == global::CountingState.SecondLine) LightsManager.SetLineTwo (LightState.FastFlashing);
-				if (CountingState == global::CountingState.TheerthLine) LightsManager.SetLineThree (LightState.FastFlashing);
-				if (CountingState == global::CountingState.ForthLine) LightsManager.SetLineFor (LightState.FastFlashing);
-				if (CountingState == global::CountingState.FivethLine) LightsManager.SetLineFive (LightState.FastFlashing);
+				if (CountingState == CountingState.FirstLine) LightsManager.SetLineOne (LightState.FastFlashing);
+				if (CountingState == CountingState.SecondLine) LightsManager.SetLineTwo (LightState.FastFlashing);
+				if (CountingState == CountingState.TheerthLine) LightsManager.SetLineThree (LightState.FastFlashing);
+				if (CountingState == CountingState.ForthLine) LightsManager.SetLineFor (LightState.FastFlashing);
+				if (CountingState == CountingState.FivethLine) LightsManager.SetLineFive (LightState.FastFlashing);
 	
 				if (draw != WheelItems.Bar)
 					AudioManager.PlayWinLine ();
@@ -601,7 +601,7 @@ public class GameManager : MonoBehaviour
 					case WheelItems.Bar: 
 						// A BAR on the first line without held reels shows the jackpot drawing.
 						// With held reels it shows the plain BAR drawing instead.
-						if (countingState == global::CountingState.FirstLine) {
+						if (countingState == CountingState.FirstLine) {
 							LCDDisplay.StartDrawingJackpot (LevelManager.Bet);
 						} else {	
 							LCDDisplay.StartDrawingBAR (LevelManager.Bet);
@@ -616,19 +616,19 @@ public class GameManager : MonoBehaviour
 					}
 				}
 				
-				if (CountingState == global::CountingState.FirstLine) {
+				if (CountingState == CountingState.FirstLine) {
 					LightsManager.SetLineOne (LightState.On);
 				}
-				if (CountingState == global::CountingState.SecondLine) {
+				if (CountingState == CountingState.SecondLine) {
 					LightsManager.SetLineTwo (LightState.On);
 				}
-				if (CountingState == global::CountingState.TheerthLine) {
+				if (CountingState == CountingState.TheerthLine) {
 					LightsManager.SetLineThree (LightState.On);
 				}
-				if (CountingState == global::CountingState.ForthLine) {
+				if (CountingState == CountingState.ForthLine) {
 					LightsManager.SetLineFor (LightState.On);
 				}
-				if (CountingState == global::CountingState.FivethLine) {
+				if (CountingState == CountingState.FivethLine) {
 					LightsManager.SetLineFive (LightState.On);
 				}
 				
@@ -653,9 +653,9 @@ public class GameManager : MonoBehaviour
 		if (wining == false) {
 			draw = WheelItems.Pudlo;
 			if (LevelManager.Level == PlayLevel.ThreeLines || LevelManager.Level == PlayLevel.FiveLines) {
-				CountingState = global::CountingState.SecondLine;
+				CountingState = CountingState.SecondLine;
 			} else {
-				CountingState = global::CountingState.NoCounting;
+				CountingState = CountingState.NoCounting;
 			}
 		}
 	}
@@ -668,7 +668,7 @@ public class GameManager : MonoBehaviour
 		OnCountingLine ();
 		if (wining == false) {
 			draw = WheelItems.Pudlo;
-			CountingState = global::CountingState.TheerthLine;
+			CountingState = CountingState.TheerthLine;
 		}
 	}
 	
@@ -679,9 +679,9 @@ public class GameManager : MonoBehaviour
 		if (wining == false) {
 			draw = WheelItems.Pudlo;
 			if (LevelManager.Level == PlayLevel.FiveLines) {
-				CountingState = global::CountingState.ForthLine;
+				CountingState = CountingState.ForthLine;
 			} else {
-				CountingState = global::CountingState.NoCounting;
+				CountingState = CountingState.NoCounting;
 			}
 		}
 	}
@@ -692,7 +692,7 @@ public class GameManager : MonoBehaviour
 		OnCountingLine ();
 		if (wining == false) {
 			draw = WheelItems.Pudlo;
-			CountingState = global::CountingState.FivethLine;
+			CountingState = CountingState.FivethLine;
 		}
 	}
 	
@@ -702,7 +702,7 @@ public class GameManager : MonoBehaviour
 		OnCountingLine ();
 		if (wining == false) {
 			draw = WheelItems.Pudlo;
-			CountingState = global::CountingState.NoCounting;
+			CountingState = CountingState.NoCounting;
 		}
 	}
 	
@@ -713,25 +713,25 @@ public class GameManager : MonoBehaviour
 		
 		switch (CountingState) {
 		
-		case global::CountingState.Init:
+		case CountingState.Init:
 			OnInitCounting ();
 			break;
-		case global::CountingState.FirstLine:
+		case CountingState.FirstLine:
 			OnCountingFirstLine ();
 			break;
-		case global::CountingState.SecondLine:
+		case CountingState.SecondLine:
 			OnCountingSecondLine ();
 			break;
-		case global::CountingState.TheerthLine:
+		case CountingState.TheerthLine:
 			OnCountingThreethLine ();
 			break;
-		case global::CountingState.ForthLine:
+		case CountingState.ForthLine:
 			OnCountingForthLine ();
 			break;
-		case global::CountingState.FivethLine:
+		case CountingState.FivethLine:
 			OnCountingFivethLine ();
 			break;
-		case global::CountingState.NoCounting:
+		case CountingState.NoCounting:
 			OnNoCounting ();
 			break;
 		default:
