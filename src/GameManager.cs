@@ -39,9 +39,7 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	string GetSerializeString ()
 	{
-		string text = string.Empty;
-		
-		text = ((int)state).ToString ();
+		string text = ((int)state).ToString ();
 		text += ";" + ((int)countingState);
 		text += ";" + wait;
 		text += ";" + fps;
