@@ -114,8 +114,8 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	private void SetWaitTime (int time)
 	{
-		int test = fps < 60 ? fps : 60;
-		wait = (int)Math.Round (test * (double)time / 100);
+		int frameRate = fps < 60 ? fps : 60;
+		wait = (int)Math.Round (frameRate * (double)time / 100);
 	}
 	
 	private void ShareToFacebook ()
@@ -245,23 +245,23 @@ public class GameManager : MonoBehaviour
 		
 		// Once two reels are held, the stop lights of the free reels go off. At most two reels can
 		// be held, because each branch above refuses a third.
-		bool flag = (holdLeft && holdCenter) || (holdLeft && holdRight) || (holdCenter && holdRight);
+		bool twoHeld = (holdLeft && holdCenter) || (holdLeft && holdRight) || (holdCenter && holdRight);
 		
 		if (holdLeft) {
 			LightsManager.LeftStopState = LightState.On;
 		} else {
-			LightsManager.LeftStopState = flag ? LightState.Off : LightState.NormalFlashing;
+			LightsManager.LeftStopState = twoHeld ? LightState.Off : LightState.NormalFlashing;
 		}
 		
 		if (holdCenter) {
 			LightsManager.CenterStopState = LightState.On;
 		} else {
-			LightsManager.CenterStopState = flag ? LightState.Off : LightState.NormalFlashing;
+			LightsManager.CenterStopState = twoHeld ? LightState.Off : LightState.NormalFlashing;
 		}
 		if (holdRight) {
 			LightsManager.RightStopState = LightState.On;
 		} else {
-			LightsManager.RightStopState = flag ? LightState.Off : LightState.NormalFlashing;
+			LightsManager.RightStopState = twoHeld ? LightState.Off : LightState.NormalFlashing;
 		}
 	}
 	
@@ -310,17 +310,17 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	private int NextBet {
 		get {
-			int NextBet = 1;
+			int bet = 1;
 			if (LevelManager.Bet == 1) {
-				NextBet = 5;
+				bet = 5;
 			}
 			if (LevelManager.Bet == 5) {
-				NextBet = 10;
+				bet = 10;
 			}
 			if (LevelManager.Bet == 10) {
-				NextBet = 20;
+				bet = 20;
 			}
-			return NextBet;
+			return bet;
 		}
 	}
 	
