@@ -26,11 +26,10 @@ public class LCDDisplayDriver : MonoBehaviour {
 	public Color[] GetAsciiChar(char znak) {
 		// Sheet starts at space (code 32), ten glyphs per row of 23x35 pixels; 'A' (65) gives
 		// index 33, so x=69, y=105.
-		int index = (int) znak - 32;
+		int index = znak - 32;
 		int x = 23 * (index % 10);
 		int y = 35 * (index / 10);
-		Color[] pixels = Ascii.GetPixels (x, y, 23, 35);
-		return pixels;
+		return Ascii.GetPixels (x, y, 23, 35);
 	}
 	public Color[] GetSmallDigit(int digit) {
 		return SmallDigit.GetPixels (digit * 19, 0, 19, 27);
