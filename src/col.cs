@@ -28,7 +28,7 @@ public class col : MonoBehaviour
 		}
 		
 		// 100 pixels per unit gives a sprite 4.27 by 0.99 units, centred on its pivot.
-		GetComponent<SpriteRenderer>().sprite = Sprite.Create(textura, new Rect(0,0, 427, 99), new Vector2(0.5f, 0.5f), 100.0f);
+		GetComponent<SpriteRenderer>().sprite = Sprite.Create(textura, new Rect(0,0, X, Y), new Vector2(0.5f, 0.5f), 100.0f);
 		
 		textura.SetPixels(CzystaTablica);
 		textura.Apply();
@@ -38,8 +38,6 @@ public class col : MonoBehaviour
 	{
 		if(j<Y)
 		{	
-			Color temp = new Color(0,0,0,255);
-		
 			textura.SetPixel(i, j, Color.black);
 			textura.SetPixel(i + 1, j, Color.black);
 			textura.SetPixel(i + 2, j, Color.black);
