@@ -19,10 +19,10 @@ public class FacebookButton : MonoBehaviour
 			// 2.25 gives π/2 and a scale of 1.005.
 			s = 2 * Mathf.PI * (s - Mathf.Floor(s));
 			s = 1.0f + 0.005f * Mathf.Sin(s);
-			Vector3 ss = transform.localScale;          
-		    ss.x = s;
-		    ss.y = s;	      
-		    transform.localScale = ss;    
+			Vector3 scale = transform.localScale;          
+		    scale.x = s;
+		    scale.y = s;	      
+		    transform.localScale = scale;    
 		}
 		
 		if(pressed){

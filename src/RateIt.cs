@@ -24,10 +24,10 @@ public class RateIt : MonoBehaviour {
 			angle = 2 * (angle - Mathf.Floor(angle)) * Mathf.PI;
 			// At a quarter second the sine is 1, so the scale is 1.005.
 			angle = 1 + 0.005f * Mathf.Sin(angle);
-			Vector3 scale2 = transform.localScale;
-			scale2.x = angle;
-			scale2.y = angle;
-			transform.localScale = scale2;
+			Vector3 scale = transform.localScale;
+			scale.x = angle;
+			scale.y = angle;
+			transform.localScale = scale;
 		}
 		
 		
