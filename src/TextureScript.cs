@@ -40,12 +40,10 @@ public class TextureScript : MonoBehaviour {
 	{	
 		if(j<75)
 		{	
-			Color temp = new Color(0,0,0);
-		
-			textura.SetPixel(i, j, temp);
-			textura.SetPixel(i+1, j, temp);
-			textura.SetPixel(i, j+1, temp);
-			textura.SetPixel(i+1, j+1, temp);
+			textura.SetPixel(i, j, Color.black);
+			textura.SetPixel(i+1, j, Color.black);
+			textura.SetPixel(i, j+1, Color.black);
+			textura.SetPixel(i+1, j+1, Color.black);
 		
 			i=i+3;
 		

@@ -64,10 +64,6 @@ namespace UnityEngine
 			this.a = a;
 		}
 
-		public Color (float r, float g, float b) : this (r, g, b, 1)
-		{
-		}
-
 		public static Color clear {
 			get { return new Color (0, 0, 0, 0); }
 		}
